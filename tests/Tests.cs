@@ -1,9 +1,20 @@
+using System.Diagnostics;
 using UnityEngine;
 using Xunit;
 
-public class Tests
+public class Tests : IDisposable
 {
     const string Still = "(0.000, 0.000, 0.000, 1.000)";
+    Process sensor;
+
+    public Tests()
+    {
+        File.Delete("COM3");
+        sensor = Process.Start("../../../../stubs/sensor", "3 x4y-8,z1");
+        SpinWait.SpinUntil(() => File.Exists("COM3"));
+    }
+
+    public void Dispose() => sensor.Kill(true);
 
     static string Play(params string[] lines)
     {
@@ -24,5 +35,22 @@ public class Tests
         Assert.EndsWith("Item3=" + Still, Play("hit Item1", "hit Item2", "hit Item3", "R", ""));
         Assert.StartsWith("sum=3", Host.Frame("Escape"));
         Assert.True(Application.quit);
+    }
+
+    [Fact]
+    public void ReturnOpensThePortAndReadingsTiltTheBoard()
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
+        Play("9", "Return");
+        Assert.StartsWith("error:", output.ToString());
+        Assert.Contains("time=0.00 | frame=00001 frame | Board=(-0.009, -0.001, -0.017, 1.000)", Play("3", "Return"));
+    }
+
+    [Fact]
+    public void TimerAndSpinRunUntilGameClear()
+    {
+        Assert.Contains("time=0.02 | frame=00002 frame | Board=(-0.015, -0.001, -0.031, 0.999) | Item1=(0.000, 0.016, 0.000, 1.000)", Play("3", "Return", ""));
+        Assert.Contains("time=0.04", Play("3", "Return", "hit Item1", "hit Item2", "hit Item3"));
     }
 }
