@@ -11,7 +11,7 @@ public class Tests : IDisposable
     {
         File.Delete("COM3");
         sensor = Process.Start("../../../../stubs/sensor", "3 x4y-8,z1");
-        SpinWait.SpinUntil(() => File.Exists("COM3"));
+        SpinWait.SpinUntil(() => File.Exists("COM3"), 5000);
     }
 
     public void Dispose() => sensor.Kill(true);
