@@ -12,10 +12,12 @@ for (string line; !Application.quit && (line = Console.ReadLine()) != null;)
 public static class Host
 {
     static HashSet<MonoBehaviour> started = new();
+    static IEnumerable<MonoBehaviour> scripts = GameObject.scene.SelectMany(o => o.components);
 
     public static void Load(int level)
     {
         Application.LoadLevel = Load;
+        Send(scripts, "OnDestroy");
         GameObject.scene.Clear();
         new GameObject("InputField").AddComponent<InputField>();
         var game = new GameObject("UI").AddComponent<GameSystem>();
@@ -33,7 +35,6 @@ public static class Host
 
     public static string Frame(string line)
     {
-        var scripts = GameObject.scene.SelectMany(o => o.components);
         Send(scripts.Where(started.Add), "Start");
         Input.key = Enum.IsDefined(typeof(KeyCode), line) ? Enum.Parse<KeyCode>(line) : KeyCode.None;
         if (line.StartsWith("hit "))
@@ -53,7 +54,6 @@ public static class Host
             select o.name + "=" + (c is Text t ? t.text : $"({r.X:F3}, {r.Y:F3}, {r.Z:F3}, {r.W:F3})"));
     }
 
-    // Logs what a script throws; the frame goes on.
     static void Send(IEnumerable<MonoBehaviour> scripts, string message, params object[] args)
     {
         foreach (MonoBehaviour script in scripts.ToList())

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.IO.Ports;
+using System.Globalization;
 
 public class Player : MonoBehaviour
 {
@@ -26,9 +27,9 @@ public class Player : MonoBehaviour
         // Only opens when no port is open yet, so holding Enter does not reopen it.
         if (Input.GetKey(KeyCode.Return) && (serialPort == null || !serialPort.IsOpen))
         {
-            Time.timeScale = 1f;
-            serialPort = new SerialPort("COM" + comNum, 115200);
+            serialPort = new SerialPort("COM" + comNum, 115200) { ReadTimeout = 100 };
             serialPort.Open();
+            Time.timeScale = 1f;
         }
 
 
@@ -41,9 +42,9 @@ public class Player : MonoBehaviour
             string ry = readLine.Substring(readLine.IndexOf("y") + 1);
             ry = ry.Substring(0, ry.IndexOf("z") - 1);
             string rz = readLine.Substring(readLine.IndexOf("z") + 1);
-            float x = float.Parse(rx) * -rSpeed;
-            float y = float.Parse(ry) * rSpeed;
-            float z = float.Parse(rz);
+            float x = float.Parse(rx, CultureInfo.InvariantCulture) * -rSpeed;
+            float y = float.Parse(ry, CultureInfo.InvariantCulture) * rSpeed;
+            float z = float.Parse(rz, CultureInfo.InvariantCulture);
             Quaternion moveRotation = Quaternion.Euler(x, 0.0f, y);
             // Moves a quarter of the remaining angle each frame to smooth sensor noise.
             gameObject.transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, moveRotation, 0.25f);
@@ -52,5 +53,10 @@ public class Player : MonoBehaviour
 
 
         }
+    }
+
+    void OnDestroy()
+    {
+        serialPort?.Close();
     }
 }

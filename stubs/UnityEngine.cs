@@ -1,4 +1,4 @@
-// Stands in for the Unity engine. Vector3 and Quaternion are those of System.Numerics.
+// Stands in for the Unity engine.
 global using Vector3 = System.Numerics.Vector3;
 global using Quaternion = System.Numerics.Quaternion;
 
