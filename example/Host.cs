@@ -49,7 +49,7 @@ public static class Host
         Send(scripts, "Update");
         return string.Join(" | ", from o in GameObject.scene
             from c in o.components
-            where c is Text || c is Collider
+            where c is Text or Collider
             let r = o.transform.rotation
             select o.name + "=" + (c is Text t ? t.text : $"({r.X:F3}, {r.Y:F3}, {r.Z:F3}, {r.W:F3})"));
     }
