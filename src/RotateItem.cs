@@ -8,6 +8,6 @@ public class RotateItem : MonoBehaviour
     {
     
         // 90 degrees per second about world up; stops while timeScale is 0.
-        transform.Rotate(new Vector3(0, 1 * 90, 0) * Time.deltaTime, Space.World);
+        transform.Rotate(new Vector3(0, rSpeed * 90, 0) * Time.deltaTime, Space.World);
     }
 }
